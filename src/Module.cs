@@ -7,7 +7,7 @@ using ikvm.runtime;
 class Module
 {
 	[STAThread]
-	public static int main(string[] args)
+	public static int Main(string[] args)
 	{
 		int rc;
 		try

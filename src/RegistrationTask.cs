@@ -90,9 +90,9 @@ namespace net.norlero
             while (main.isLicenseValid && !this.caught)
             {
                 Calendar now = Calendar.getInstance();
-                // The start/end window applies only while main.hasEndTimeError is set; otherwise
-                // requests start at once.
-                if (main.hasEndTimeError)
+                // The start/end window applies while main.hasEndTimeError is clear, as MainWindow
+                // leaves it when the end time is readable and after the start time.
+                if (!main.hasEndTimeError)
                 {
                     // Before the start time it polls once a second without sending anything.
                     if (now.before(main.startTime))

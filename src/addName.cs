@@ -37,6 +37,10 @@ namespace net.norlero
 
 		private JScrollPane scrollPane;
 
+		public static void InitializeStatics()
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 		internal static void OnAddClicked(addName dialog)
