@@ -46,7 +46,7 @@ namespace java.awt
         {
         }
 
-        internal Container() : this(new TableLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink })
+        internal Container() : this(new GridBagPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink })
         {
         }
 
@@ -63,13 +63,25 @@ namespace java.awt
             child.Anchor = Anchors[c.anchor - GridBagConstraints.CENTER]
                 | (c.fill == GridBagConstraints.HORIZONTAL || c.fill == GridBagConstraints.BOTH ? AnchorStyles.Left | AnchorStyles.Right : 0)
                 | (c.fill == GridBagConstraints.VERTICAL || c.fill == GridBagConstraints.BOTH ? AnchorStyles.Top | AnchorStyles.Bottom : 0);
-            if (c.ipadx != 0 || c.ipady != 0)
+            if (child is TextBox)
             {
-                Size size = child.GetPreferredSize(Size.Empty);
-                child.MinimumSize = new Size(size.Width + c.ipadx, size.Height + c.ipady);
+                child.MinimumSize = new Size(child.GetPreferredSize(Size.Empty).Width + c.ipadx, 0);
+            }
+            else
+            {
+                child.Padding = new Padding(c.ipadx / 2, c.ipady / 2, c.ipadx - c.ipadx / 2, c.ipady - c.ipady / 2);
             }
             ((TableLayoutPanel)this.control).Controls.Add(child, c.gridx, c.gridy);
         }
+    }
+
+    /// <summary>
+    /// Takes the size its cells need, as a GridBagLayout container does; Mono's TableLayoutPanel
+    /// would grow its last column to the space it is offered.
+    /// </summary>
+    internal sealed class GridBagPanel : TableLayoutPanel
+    {
+        public override Size GetPreferredSize(Size proposedSize) => base.GetPreferredSize(Size.Empty);
     }
 
     /// <summary>

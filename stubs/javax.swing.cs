@@ -58,7 +58,7 @@ namespace javax.swing
 
         private char mnemonic;
 
-        public JButton() : base(new Button { AutoSize = true })
+        public JButton() : base(new Button { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink })
         {
         }
 
