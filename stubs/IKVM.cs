@@ -75,7 +75,7 @@ namespace ikvm.runtime
         {
         }
 
-        /// <summary>Returns only when the event thread ends: a Swing program runs until it exits.</summary>
+        /// <summary>Returns only when the event thread ends, after the last window has closed.</summary>
         public static void exitMainThread() => java.awt.EventQueue.join();
 
         public static string[] glob(string[] args, int offset) => args.Skip(offset).ToArray();

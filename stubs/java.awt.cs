@@ -5,6 +5,7 @@ namespace java.awt
 {
     using global::System;
     using global::System.Drawing;
+    using global::System.Linq;
     using global::System.Threading;
     using global::System.Windows.Forms;
 
@@ -133,6 +134,11 @@ namespace java.awt
             else if (this.modal)
             {
                 this.form.ShowDialog();
+                // As AWT's auto-shutdown: when no window is left shown, the event thread ends.
+                if (!Application.OpenForms.Cast<Form>().Any(f => f.Visible))
+                {
+                    Application.ExitThread();
+                }
             }
             else
             {
