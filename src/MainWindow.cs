@@ -98,13 +98,14 @@ namespace net.norlero
             main.Nameserver1 = dialog.GetNs1();
             main.Nameserver2 = dialog.GetNs2();
             main.License = dialog.GetLicenseCode();
-            window.settings.Preferences.put("logicboxesauthuserid", main.LogicBoxesUserId);
-            window.settings.Preferences.put("logicboxesauthpassword", main.LogicBoxesPassword);
-            window.settings.Preferences.put("logicboxescustomerid", main.CustomerId);
-            window.settings.Preferences.put("logicboxescontactid", main.ContactId);
-            window.settings.Preferences.put("logicboxesns1", main.Nameserver1);
-            window.settings.Preferences.put("logicboxesns2", main.Nameserver2);
-            window.settings.Preferences.put("license", main.License);
+            global::java.util.prefs.Preferences preferences = window.settings.Preferences;
+            preferences.put("logicboxesauthuserid", main.LogicBoxesUserId);
+            preferences.put("logicboxesauthpassword", main.LogicBoxesPassword);
+            preferences.put("logicboxescustomerid", main.CustomerId);
+            preferences.put("logicboxescontactid", main.ContactId);
+            preferences.put("logicboxesns1", main.Nameserver1);
+            preferences.put("logicboxesns2", main.Nameserver2);
+            preferences.put("license", main.License);
         }
 
         /// <summary>
@@ -236,7 +237,8 @@ namespace net.norlero
             this.jPanel2.add(this.jLabel1, gridBagConstraints);
 
             // The fields show the times in TimePattern, the pattern StartCatching reads.
-            this.jTextField1.setText(new SimpleDateFormat(TimePattern).format(main.startTime.getTime()));
+            SimpleDateFormat format = new SimpleDateFormat(TimePattern);
+            this.jTextField1.setText(format.format(main.startTime.getTime()));
             gridBagConstraints = new GridBagConstraints();
             gridBagConstraints.gridx = 1;
             gridBagConstraints.gridy = 0;
@@ -251,7 +253,7 @@ namespace net.norlero
             gridBagConstraints.insets = new Insets(4, 10, 4, 2);
             this.jPanel2.add(this.jLabel2, gridBagConstraints);
 
-            this.jTextField2.setText(new SimpleDateFormat(TimePattern).format(main.endTime.getTime()));
+            this.jTextField2.setText(format.format(main.endTime.getTime()));
             gridBagConstraints = new GridBagConstraints();
             gridBagConstraints.gridx = 3;
             gridBagConstraints.gridy = 0;
