@@ -152,10 +152,10 @@ namespace java.awt
             this.form.Close();
         });
 
-        /// <summary>Only 3 (EXIT_ON_CLOSE) adds to the Form's own close, which disposes.</summary>
+        /// <summary>Only EXIT_ON_CLOSE adds to the Form's own close, which disposes.</summary>
         public void setDefaultCloseOperation(int operation) => this.form.FormClosing += (sender, e) =>
         {
-            if (!this.disposing && operation == 3)
+            if (!this.disposing && operation == javax.swing.WindowConstants.__Fields.EXIT_ON_CLOSE)
             {
                 java.lang.System.exit(0);
             }
