@@ -52,19 +52,19 @@ namespace net.norlero
             this.response = jTextArea;
             this.apiCall = apiUrl;
             // The same contact ID fills all four contact roles. The repeated ns parameter carries
-            // both nameservers. Values are appended exactly as given, with no encoding.
+            // both nameservers. Values are form-encoded in UTF-8.
             this.query_str = new global::java.lang.StringBuilder()
-                .append("auth-userid=").append(userId)
-                .append("&auth-password=").append(password)
-                .append("&domain-name=").append(domainName)
-                .append("&years=").append(years)
-                .append("&ns=").append(ns1)
-                .append("&ns=").append(ns2)
-                .append("&customer-id=").append(customerId)
-                .append("&reg-contact-id=").append(contactId)
-                .append("&admin-contact-id=").append(contactId)
-                .append("&tech-contact-id=").append(contactId)
-                .append("&billing-contact-id=").append(contactId)
+                .append("auth-userid=").append(URLEncoder.encode(userId, "UTF-8"))
+                .append("&auth-password=").append(URLEncoder.encode(password, "UTF-8"))
+                .append("&domain-name=").append(URLEncoder.encode(domainName, "UTF-8"))
+                .append("&years=").append(URLEncoder.encode(years, "UTF-8"))
+                .append("&ns=").append(URLEncoder.encode(ns1, "UTF-8"))
+                .append("&ns=").append(URLEncoder.encode(ns2, "UTF-8"))
+                .append("&customer-id=").append(URLEncoder.encode(customerId, "UTF-8"))
+                .append("&reg-contact-id=").append(URLEncoder.encode(contactId, "UTF-8"))
+                .append("&admin-contact-id=").append(URLEncoder.encode(contactId, "UTF-8"))
+                .append("&tech-contact-id=").append(URLEncoder.encode(contactId, "UTF-8"))
+                .append("&billing-contact-id=").append(URLEncoder.encode(contactId, "UTF-8"))
                 .append("&invoice-option=NoInvoice&protect-privacy=false")
                 .toString();
             // If the URL cannot be built, the trace is printed and rApi stays null.
@@ -85,6 +85,12 @@ namespace net.norlero
 
         public void run()
         {
+            // Without a URL nothing can be sent: the row fails and the task ends.
+            if (this.rApi == null)
+            {
+                this.jt.getModel().setValueAt("Failed", this.striker_idx, 1);
+                return;
+            }
             // caught is set only by a response whose status is not "error"; any other outcome
             // repeats the loop.
             while (main.isLicenseValid && !this.caught)
@@ -138,21 +144,28 @@ namespace net.norlero
                 try
                 {
                     URLConnection connection = this.rApi.Url.openConnection();
-                    // Enables a request body; the writer is flushed, and reading the input stream
-                    // then sends the request and waits for the reply.
+                    // Enables a request body; the writer is flushed and closed, and reading the
+                    // input stream then sends the request and waits for the reply.
                     connection.setDoOutput(true);
                     OutputStreamWriter writer = new OutputStreamWriter(connection.getOutputStream());
                     writer.write(this.query_str);
                     writer.flush();
+                    writer.close();
                     BufferedReader reader = new BufferedReader(new InputStreamReader(connection.getInputStream()));
                     global::java.lang.StringBuffer buffer = new global::java.lang.StringBuffer();
                     string line;
                     // Lines are joined with no separator; JSON parsing does not need the newlines.
-                    while ((line = reader.readLine()) != null)
+                    try
                     {
-                        buffer.append(line);
+                        while ((line = reader.readLine()) != null)
+                        {
+                            buffer.append(line);
+                        }
                     }
-                    reader.close();
+                    finally
+                    {
+                        reader.close();
+                    }
                     string body = buffer.toString();
                     global::org.json.simple.JSONObject result = (global::org.json.simple.JSONObject)new global::org.json.simple.parser.JSONParser().parse(body);
                     // Only the exact status "error" counts as a failure. The error text is

@@ -54,6 +54,12 @@ namespace java.net
         }
     }
 
+    public sealed class URLEncoder
+    {
+        /// <summary>Form-encodes the string's bytes in the named charset.</summary>
+        public static string encode(string s, string enc) => global::System.Web.HttpUtility.UrlEncode(s, global::System.Text.Encoding.GetEncoding(enc));
+    }
+
     public class MalformedURLException : java.io.IOException
     {
         public MalformedURLException(string msg) : base(msg)
@@ -113,5 +119,7 @@ namespace java.io
         public void write(string str) => this.writer.Write(str);
 
         public void flush() => this.writer.Flush();
+
+        public void close() => this.writer.Close();
     }
 }

@@ -6,15 +6,16 @@ using Xunit;
 
 public class CatchingTests : Ui
 {
-    private readonly RegisterApiStandIn api = new RegisterApiStandIn("reseller", "secret");
+    /// <summary>The password holds form-reserved characters, which the request must encode.</summary>
+    private readonly RegisterApiStandIn api = new RegisterApiStandIn("reseller", "se&c+ret=");
 
     /// <summary>Starts catching behind the licence check, through the window's own start.</summary>
-    private Form Catch(string domain, int startMinutes, int endMinutes)
+    private Form Catch(string domain, int startMinutes, int endMinutes, string url = null)
     {
         Form window = Open(out MainWindow mainWindow);
-        main.RegisterDomainUrl = this.api.Url;
+        main.RegisterDomainUrl = url ?? this.api.Url;
         main.LogicBoxesUserId = "reseller";
-        main.LogicBoxesPassword = "secret";
+        main.LogicBoxesPassword = "se&c+ret=";
         AddDomains(window, domain);
         Type(window, DateTime.Now.AddMinutes(startMinutes).ToString("yyyy-MM-dd HH:mm"), DateTime.Now.AddMinutes(endMinutes).ToString("yyyy-MM-dd HH:mm"));
         main.isLicenseValid = true;
@@ -40,6 +41,13 @@ public class CatchingTests : Ui
         WaitUntil(() => Status(window) == "Failed");
         main.isLicenseValid = false;
         Assert.StartsWith("taken.example is already registered\n", Fields(window)[3].Text.Replace("\r", ""));
+    }
+
+    [Fact]
+    public void AnUnreadableApiUrlFailsTheRow()
+    {
+        Form window = this.Catch("free.example", -1, 10, "not a url");
+        WaitUntil(() => Status(window) == "Failed");
     }
 
     [Fact]
