@@ -349,11 +349,10 @@ namespace net.norlero
 
             this.jPanel2.setLayout(new GridBagLayout());
 
-            // jButton2 is the Save button and jButton1 the Cancel button, despite the listener
-            // class names.
+            // jButton2 is the Save button and jButton1 the Cancel button.
             this.jButton2.setMnemonic('S');
             this.jButton2.setText("Save");
-            this.jButton2.addActionListener(new RefreshActionListener(this));
+            this.jButton2.addActionListener(new SaveActionListener(this));
             gridBagConstraints = new GridBagConstraints();
             gridBagConstraints.gridx = 0;
             gridBagConstraints.gridy = 0;
@@ -365,7 +364,7 @@ namespace net.norlero
 
             this.jButton1.setMnemonic('C');
             this.jButton1.setText("Cancel");
-            this.jButton1.addActionListener(new SaveActionListener(this));
+            this.jButton1.addActionListener(new CancelActionListener(this));
             gridBagConstraints = new GridBagConstraints();
             gridBagConstraints.gridx = 1;
             gridBagConstraints.gridy = 0;

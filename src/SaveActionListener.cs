@@ -22,8 +22,8 @@ namespace net.norlero {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void actionPerformed(java.awt.@event.ActionEvent e) {
-            // Calls OnCancel on the stored dialog, not a save handler.
-            net.norlero.ApiAccessDialog.OnCancel(dialog);
+            // Calls the dialog's static OnSave, passing the stored instance.
+            net.norlero.ApiAccessDialog.OnSave(dialog);
         }
     }
 }

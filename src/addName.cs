@@ -92,7 +92,7 @@ namespace net.norlero
 			addButton.setMaximumSize(new Dimension(80, 25));
 			addButton.setMinimumSize(new Dimension(80, 25));
 			addButton.setPreferredSize(new Dimension(80, 25));
-			addButton.addActionListener(new AddNameOpenListener(this));
+			addButton.addActionListener(new AddNameAddListener(this));
 			gridBagConstraints = new GridBagConstraints();
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 0;
@@ -103,7 +103,7 @@ namespace net.norlero
 			buttonPanel.add((Component)addButton, (object)gridBagConstraints);
 			cancelButton.setMnemonic('c');
 			cancelButton.setText("Cancel");
-			cancelButton.addActionListener(new AddNameSaveListener(this));
+			cancelButton.addActionListener(new AddNameCancelListener(this));
 			gridBagConstraints = new GridBagConstraints();
 			gridBagConstraints.gridx = 1;
 			gridBagConstraints.gridy = 0;

@@ -13,17 +13,17 @@ namespace net.norlero {
     /// registered on triggers the same call.
     /// </summary>
     [SourceFile(null), ImplementsAttribute(new String[] { "java.awt.event.ActionListener" })]
-    sealed class AddNameOpenListener : java.lang.Object, java.awt.@event.ActionListener {
+    sealed class AddNameCancelListener : java.lang.Object, java.awt.@event.ActionListener {
         [Modifiers(Modifiers.Private | Modifiers.Synthetic)]
         private net.norlero.addName dialog; // this$0
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal AddNameOpenListener(net.norlero.addName dialog) {
+        internal AddNameCancelListener(net.norlero.addName dialog) {
             this.dialog = dialog;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void actionPerformed(java.awt.@event.ActionEvent e) {
-            // Calls the dialog's static OnAddClicked, passing the stored instance.
-            net.norlero.addName.OnAddClicked(dialog);
+            // Calls the dialog's static OnCancelClicked, passing the stored instance.
+            net.norlero.addName.OnCancelClicked(dialog);
         }
     }
 }

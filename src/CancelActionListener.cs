@@ -9,21 +9,21 @@ using net.norlero;
 
 namespace net.norlero {
     /// <summary>
-    /// Listener held by an addName dialog. The event is never read, so every source it is
+    /// Listener held by an ApiAccessDialog. The event is never read, so every source it is
     /// registered on triggers the same call.
     /// </summary>
     [SourceFile(null), ImplementsAttribute(new String[] { "java.awt.event.ActionListener" })]
-    sealed class AddNameSaveListener : java.lang.Object, java.awt.@event.ActionListener {
+    sealed class CancelActionListener : java.lang.Object, java.awt.@event.ActionListener {
         [Modifiers(Modifiers.Private | Modifiers.Synthetic)]
-        private net.norlero.addName dialog; // this$0
+        private ApiAccessDialog dialog; // this$0
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal AddNameSaveListener(net.norlero.addName dialog) {
+        internal CancelActionListener(ApiAccessDialog dialog) {
             this.dialog = dialog;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void actionPerformed(java.awt.@event.ActionEvent e) {
-            // Calls OnCancelClicked on the stored dialog, not a save handler.
-            net.norlero.addName.OnCancelClicked(dialog);
+            // Calls the dialog's static OnCancel, passing the stored instance.
+            net.norlero.ApiAccessDialog.OnCancel(dialog);
         }
     }
 }

@@ -9,21 +9,21 @@ using net.norlero;
 
 namespace net.norlero {
     /// <summary>
-    /// Listener held by an ApiAccessDialog. The event is never read, so every source it is
+    /// Listener held by an addName dialog. The event is never read, so every source it is
     /// registered on triggers the same call.
     /// </summary>
     [SourceFile(null), ImplementsAttribute(new String[] { "java.awt.event.ActionListener" })]
-    sealed class RefreshActionListener : java.lang.Object, java.awt.@event.ActionListener {
+    sealed class AddNameAddListener : java.lang.Object, java.awt.@event.ActionListener {
         [Modifiers(Modifiers.Private | Modifiers.Synthetic)]
-        private ApiAccessDialog dialog; // this$0
+        private net.norlero.addName dialog; // this$0
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal RefreshActionListener(ApiAccessDialog dialog) {
+        internal AddNameAddListener(net.norlero.addName dialog) {
             this.dialog = dialog;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void actionPerformed(java.awt.@event.ActionEvent e) {
-            // Calls the dialog's static OnSave, passing the stored instance.
-            net.norlero.ApiAccessDialog.OnSave(dialog);
+            // Calls the dialog's static OnAddClicked, passing the stored instance.
+            net.norlero.addName.OnAddClicked(dialog);
         }
     }
 }
