@@ -69,8 +69,8 @@ namespace net.norlero
 			buttonPanel = new JPanel();
 			addButton = new JButton();
 			cancelButton = new JButton();
-			// 2 is DISPOSE_ON_CLOSE, which leaves cancelled at true.
-			this.setDefaultCloseOperation(2);
+			// DISPOSE_ON_CLOSE leaves cancelled at true.
+			this.setDefaultCloseOperation(WindowConstants.__Fields.DISPOSE_ON_CLOSE);
 			this.setTitle("Add domains");
 			this.setResizable(false);
 			this.getContentPane().setLayout(new GridBagLayout());
@@ -79,13 +79,13 @@ namespace net.norlero
 			scrollPane.setPreferredSize(new Dimension(400, 250));
 			domainsTextArea.setColumns(20);
 			domainsTextArea.setRows(5);
-			scrollPane.setViewportView((Component)domainsTextArea);
+			scrollPane.setViewportView(domainsTextArea);
 			GridBagConstraints gridBagConstraints = new GridBagConstraints();
-			// 18 is NORTHWEST, which pins the scroll pane to the top-left of its panel.
-			gridBagConstraints.anchor = 18;
+			// NORTHWEST pins the scroll pane to the top-left of its panel.
+			gridBagConstraints.anchor = GridBagConstraints.NORTHWEST;
 			gridBagConstraints.insets = new Insets(5, 5, 5, 5);
-			textPanel.add((Component)scrollPane, (object)gridBagConstraints);
-			this.getContentPane().add((Component)textPanel, (object)new GridBagConstraints());
+			textPanel.add(scrollPane, gridBagConstraints);
+			this.getContentPane().add(textPanel, new GridBagConstraints());
 			buttonPanel.setLayout(new GridBagLayout());
 			addButton.setMnemonic('a');
 			addButton.setText("Add");
@@ -96,29 +96,28 @@ namespace net.norlero
 			gridBagConstraints = new GridBagConstraints();
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 0;
-			// 13 is EAST. The 210 left inset pushes the Add button toward the right edge under the
-			// 400-wide text area.
-			gridBagConstraints.anchor = 13;
+			// The 210 left inset pushes the Add button toward the right edge under the 400-wide text
+			// area.
+			gridBagConstraints.anchor = GridBagConstraints.EAST;
 			gridBagConstraints.insets = new Insets(10, 210, 0, 0);
-			buttonPanel.add((Component)addButton, (object)gridBagConstraints);
+			buttonPanel.add(addButton, gridBagConstraints);
 			cancelButton.setMnemonic('c');
 			cancelButton.setText("Cancel");
 			cancelButton.addActionListener(new AddNameCancelListener(this));
 			gridBagConstraints = new GridBagConstraints();
 			gridBagConstraints.gridx = 1;
 			gridBagConstraints.gridy = 0;
-			// 2 is HORIZONTAL, so Cancel stretches to its cell width instead of taking a fixed
-			// 80x25 like Add.
-			gridBagConstraints.fill = 2;
+			// Cancel stretches to its cell width instead of taking a fixed 80x25 like Add.
+			gridBagConstraints.fill = GridBagConstraints.HORIZONTAL;
 			gridBagConstraints.insets = new Insets(10, 19, 0, 0);
-			buttonPanel.add((Component)cancelButton, (object)gridBagConstraints);
+			buttonPanel.add(cancelButton, gridBagConstraints);
 			gridBagConstraints = new GridBagConstraints();
 			gridBagConstraints.gridx = 0;
 			gridBagConstraints.gridy = 1;
 			gridBagConstraints.ipady = 25;
-			this.getContentPane().add((Component)buttonPanel, (object)gridBagConstraints);
+			this.getContentPane().add(buttonPanel, gridBagConstraints);
 			this.pack();
-			this.setLocationRelativeTo((Component)owner);
+			this.setLocationRelativeTo(owner);
 		}
 
 		public string GetEnteredText() => enteredText;
@@ -130,7 +129,7 @@ namespace net.norlero
 		{
 			// Schedules DialogLauncher on the AWT event thread rather than running it on the
 			// calling thread.
-			EventQueue.invokeLater((java.lang.Runnable)new DialogLauncher());
+			EventQueue.invokeLater(new DialogLauncher());
 		}
 
 		[HideFromJava]

@@ -80,8 +80,7 @@ namespace net.norlero
 				{
 					throw;
 				}
-				java.lang.Exception ex2 = ex;
-				java.lang.Throwable.instancehelper_printStackTrace(ex2);
+				java.lang.Throwable.instancehelper_printStackTrace(ex);
 			}
 			// Loading settings first means the static fields are filled before MainWindow is
 			// built.

@@ -214,7 +214,7 @@ namespace java.awt
     {
         public const int RELATIVE = -1, NONE = 0, BOTH = 1, HORIZONTAL = 2, VERTICAL = 3;
 
-        public const int CENTER = 10, WEST = 17, NORTHWEST = 18, LINE_START = 21, LINE_END = 22;
+        public const int CENTER = 10, EAST = 13, WEST = 17, NORTHWEST = 18, LINE_START = 21, LINE_END = 22;
 
         public int gridx = RELATIVE;
 
