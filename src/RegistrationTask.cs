@@ -23,7 +23,7 @@ namespace net.norlero
         /// <summary>
         /// Row index in jt whose status cell this task updates.
         /// </summary>
-        private int striker_idx;
+        private int rowIndex;
 
         private JTable jt;
 
@@ -33,7 +33,7 @@ namespace net.norlero
 
         public RegistrationTask(
             JTextArea jTextArea,
-            int striker_x,
+            int rowIndex,
             JTable jTable,
             string domainName,
             string apiUrl,
@@ -47,7 +47,7 @@ namespace net.norlero
         {
             this.rApi = null;
             this.caught = false;
-            this.striker_idx = striker_x;
+            this.rowIndex = rowIndex;
             this.jt = jTable;
             this.response = jTextArea;
             this.apiCall = apiUrl;
@@ -88,7 +88,7 @@ namespace net.norlero
             // Without a URL nothing can be sent: the row fails and the task ends.
             if (this.rApi == null)
             {
-                this.jt.getModel().setValueAt("Failed", this.striker_idx, 1);
+                this.jt.getModel().setValueAt("Failed", this.rowIndex, 1);
                 return;
             }
             // caught is set only by a response whose status is not "error"; any other outcome
@@ -103,7 +103,7 @@ namespace net.norlero
                     // Before the start time it polls once a second without sending anything.
                     if (now.before(main.startTime))
                     {
-                        this.jt.getModel().setValueAt("Waiting", this.striker_idx, 1);
+                        this.jt.getModel().setValueAt("Waiting", this.rowIndex, 1);
                         try
                         {
                             global::java.lang.Thread.sleep(1000L);
@@ -123,7 +123,7 @@ namespace net.norlero
                     // so it still ends only through the licence flag or caught.
                     if (now.after(main.endTime))
                     {
-                        this.jt.getModel().setValueAt("Stop catching, passed scheduled time", this.striker_idx, 1);
+                        this.jt.getModel().setValueAt("Stop catching, passed scheduled time", this.rowIndex, 1);
                         try
                         {
                             global::java.lang.Thread.sleep(1000L);
@@ -140,7 +140,7 @@ namespace net.norlero
                         continue;
                     }
                 }
-                this.jt.getModel().setValueAt("Catching", this.striker_idx, 1);
+                this.jt.getModel().setValueAt("Catching", this.rowIndex, 1);
                 try
                 {
                     URLConnection connection = this.rApi.Url.openConnection();
@@ -173,13 +173,13 @@ namespace net.norlero
                     if (result.get("status").Equals("error"))
                     {
                         this.caught = false;
-                        this.jt.getModel().setValueAt("Failed", this.striker_idx, 1);
+                        this.jt.getModel().setValueAt("Failed", this.rowIndex, 1);
                         this.response.setText(new global::java.lang.StringBuilder().append(this.response.getText()).append(result.get("error")).append("\n").toString());
                     }
                     else
                     {
                         this.caught = true;
-                        this.jt.getModel().setValueAt("Caught", this.striker_idx, 1);
+                        this.jt.getModel().setValueAt("Caught", this.rowIndex, 1);
                     }
                 }
                 catch (global::System.Exception ex)
