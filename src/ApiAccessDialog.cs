@@ -63,7 +63,7 @@ namespace net.norlero
         /// </summary>
         private bool draft;
 
-        public static void Reserved()
+        public static void InitializeStatics()
         {
         }
 
