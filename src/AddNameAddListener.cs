@@ -4,8 +4,6 @@ using Object = java.lang.Object;
 using ikvm;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using ByteCodeHelper = IKVM.Runtime.ByteCodeHelper;
-using net.norlero;
 
 namespace net.norlero {
     /// <summary>
@@ -15,7 +13,7 @@ namespace net.norlero {
     [SourceFile(null), ImplementsAttribute(new String[] { "java.awt.event.ActionListener" })]
     sealed class AddNameAddListener : java.lang.Object, java.awt.@event.ActionListener {
         [Modifiers(Modifiers.Private | Modifiers.Synthetic)]
-        private net.norlero.addName dialog; // this$0
+        private net.norlero.addName dialog;
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal AddNameAddListener(net.norlero.addName dialog) {
             this.dialog = dialog;

@@ -10,7 +10,7 @@ namespace net.norlero {
     [SourceFile(null), ImplementsAttribute(new String[] { "java.awt.event.ActionListener" })]
     sealed class ApiSettingsActionListener : java.lang.Object, java.awt.@event.ActionListener {
         [Modifiers(Modifiers.Private | Modifiers.Synthetic)]
-        private net.norlero.MainWindow window; // this$0
+        private net.norlero.MainWindow window;
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal ApiSettingsActionListener(net.norlero.MainWindow window) {
             this.window = window;

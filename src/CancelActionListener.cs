@@ -4,8 +4,6 @@ using Object = java.lang.Object;
 using ikvm;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using ByteCodeHelper = IKVM.Runtime.ByteCodeHelper;
-using net.norlero;
 
 namespace net.norlero {
     /// <summary>
@@ -15,7 +13,7 @@ namespace net.norlero {
     [SourceFile(null), ImplementsAttribute(new String[] { "java.awt.event.ActionListener" })]
     sealed class CancelActionListener : java.lang.Object, java.awt.@event.ActionListener {
         [Modifiers(Modifiers.Private | Modifiers.Synthetic)]
-        private ApiAccessDialog dialog; // this$0
+        private ApiAccessDialog dialog;
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal CancelActionListener(ApiAccessDialog dialog) {
             this.dialog = dialog;
